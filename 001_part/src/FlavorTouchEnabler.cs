@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class FlavorTouchEnabler : MonoBehaviour
+{
+
+	public FlavorTouchEnabler()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	/// <summary>
+	/// Meant to be called externally, e.g. from an animation event, to let flavour picks through.
+	/// </summary>
+	public virtual void EnableFlavorTouch()
+	{
+		AppController.flavorTouchEnable = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class ResetIngrediants : MonoBehaviour
+{
+
+	public ResetIngrediants()
+	{
+	}
+
+	public virtual void Start()
+	{
+		// Resets the round's shared counters each time the scene starts; static values otherwise
+		// persist across scenes.
+		AppController.ingrediantsOnTableComplete = 0;
+		AppController.ingrediantsInBlender = 0;
+		AppController.ingrediantsOnTableTouch = false;
+		AppController.flavorTouchEnable = false;
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

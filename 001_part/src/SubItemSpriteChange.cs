@@ -1,0 +1,36 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class SubItemSpriteChange : MonoBehaviour
+{
+    private SpriteRenderer buttonSprite;
+
+    public virtual void Awake()
+    {
+        buttonSprite = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void OnEnable()
+    {
+    }
+
+    public virtual void OnItemTapped(string spritePath)
+    {
+        // Resources.Load returns null when nothing is at spritePath, which leaves the renderer
+        // without a sprite.
+        buttonSprite.sprite = (Sprite)Resources.Load(spritePath, typeof(Sprite));
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
