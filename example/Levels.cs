@@ -30,7 +30,6 @@ public static class Levels
 	{
 		scene.AddComponent<GoogleAnalytics>();
 		scene.AddComponent<SoundPoolInit>();
-		scene.AddComponent<CallInApp>();
 		scene.AddComponent<GamePlayedCount>();
 		scene.AddComponent<LoadingYield>();
 		Obj("Purchased", 0, 0).AddComponent<Purchased>();
