@@ -18,6 +18,7 @@ public class ResetIngrediants : MonoBehaviour
 		AppController.ingrediantsInBlender = 0;
 		AppController.ingrediantsOnTableTouch = false;
 		AppController.flavorTouchEnable = false;
+		AppController.isDrinking = false;
 	}
 
 	public virtual void Update()
