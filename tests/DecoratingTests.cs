@@ -8,13 +8,6 @@ using Xunit;
 // (400, 300); the dialogue's Buy at (590, 80) and Close at (910, 80).
 public class DecoratingTests : Game
 {
-	static void Decorate(int flavor = 1)
-	{
-		AppController.flavorNumber = flavor;
-		StartAt(3);
-		Engine.Frame();
-	}
-
 	static void OpenGlasses()
 	{
 		Engine.Tap(1140, 470);

@@ -46,6 +46,14 @@ public abstract class Game
 			Load(level);
 	}
 
+	/// <summary>Launches the game at decorating, with the flavour that making would have chosen.</summary>
+	protected static void Decorate(int flavor = 1)
+	{
+		AppController.flavorNumber = flavor;
+		StartAt(3);
+		Engine.Frame();
+	}
+
 	protected static void Key(KeyCode key)
 	{
 		Input.keysDown.Add(key);

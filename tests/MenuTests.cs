@@ -122,8 +122,7 @@ public class MenuTests : Game
 	[Fact]
 	public void MainMenuButtonShowsTheCachedMenuAdOncePerPress()
 	{
-		AppController.flavorNumber = 1;
-		StartAt(3);
+		Decorate();
 		Find("Buttons").SetActive(true);
 		CBBinding.cacheInterstitial("MainMenu");
 		Engine.Tap(100, 60);
@@ -138,8 +137,7 @@ public class MenuTests : Game
 	[Fact]
 	public void MenuAdFallsBackToAdmobAndTapsWaitWhileAnAdShows()
 	{
-		AppController.flavorNumber = 1;
-		StartAt(3);
+		Decorate();
 		Find("Buttons").SetActive(true);
 		CBBinding.cacheInterstitial("GameLoopEnd");
 		CBBinding.showInterstitial("GameLoopEnd");
