@@ -28,6 +28,12 @@ public class DecoratingTests : Game
 		Engine.Tap(255, 630);
 		Assert.Equal("Glass/glass2", GlassSprite);
 		Assert.Equal(Click, Android[^1]);
+
+		// Rows 10 apart: a tap on the lower edge of the first row opens the first, not the next.
+		Find<ItemButtonScroller>("ScrollerItems").buttonMargin = new Vector2(0, 10);
+		Engine.Tap(1140, 270);
+		Engine.Tap(1140, 390);
+		Assert.True(Find("Strip 0").activeSelf);
 	}
 
 	[Fact]
@@ -77,6 +83,15 @@ public class DecoratingTests : Game
 		Assert.Equal(200, list.scrollPosition.y);
 		Engine.Tap(1140, 260);
 		Assert.True(Find("Strip 9").activeSelf);
+
+		// On a screen of another shape the strip scrolls as far as its last item and no further.
+		Screen.height = 800;
+		Load(3);
+		Engine.Tap(1140, 510);
+		Engine.Frame();
+		Engine.Drag(1200, 700, 200, 700);
+		Engine.Frames(60);
+		Assert.Equal(350, Find<SubItemScroller>("Strip 0").scrollPosition.x, 3);
 	}
 
 	[Fact]
@@ -121,6 +136,19 @@ public class DecoratingTests : Game
 		Assert.Equal(0.6f, Find<SpriteRenderer>("Layer 8").color.a, 3);
 		Engine.Frame(TouchPhase.Ended, 400, 300);
 		Assert.False(sound.isPlaying);
+
+		// A scene that gives fewer than nine drinking objects fades the ones it gives.
+		Load(2);
+		Application.LoadLevel(3);
+		Levels.Build(3);
+		Drinking drinking = Find<Drinking>("Drink");
+		drinking.drinkingObjects = drinking.drinkingObjects[..4];
+		Engine.Frames(2);
+		Engine.Tap(800, 250);
+		Engine.Tap(640, 60);
+		Engine.Frame(TouchPhase.Began, 400, 300);
+		Engine.Frame(TouchPhase.Stationary, 400, 300);
+		Assert.Equal(0.996f, Find<SpriteRenderer>("Straw").color.a, 3);
 	}
 
 	[Fact]

@@ -78,7 +78,7 @@ public class Drinking : MonoBehaviour
 	public virtual void Drink()
 	{
 		int i = 0;
-		for (; i < drinkingObjectsSprite.Length; i++)
+		for (; i < drinkingObjects.Length; i++)
 		{
 			Color spriteColor = drinkingObjectsSprite[i].color;
 			spriteColor.a = alphaValue;

@@ -92,7 +92,7 @@ public class ItemButtonScroller : MonoBehaviour
                     float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
                     // Speed times frame time keeps the glide the same at any frame rate.
                     scrollPosition.y = scrollPosition.y + frameVelocity * Time.deltaTime;
-                    if (!(t < inertiaDuration)) {
+                    if (!(t < 1)) {
                        scrollVelocity = 0;
                     }
                 }
@@ -230,12 +230,14 @@ public class ItemButtonScroller : MonoBehaviour
         Vector2 innerWindowSize = new Vector2(windowRect.width - 2 * AppController.getMWidth(listMargin.x), windowRect.height - 2 * AppController.getMHeight(listMargin.y));
         Rect scrollFrameRect = new Rect(AppController.getMWidth(listMargin.x), AppController.getMHeight(listMargin.y), innerWindowSize.x, innerWindowSize.y);
         // Touch y counts from the bottom and GUI y from the top, so y is flipped. Then the scroll
-        // offset is added, the window top and list margin are removed, and the result is divided
-        // by the row pitch. Example: yInv 450 with pitch 200 gives row 2.
+        // offset is added, the window top, list margin and the rows' 20-unit top offset are
+        // removed, and the result is divided by the row pitch. Example: yInv 450 with pitch 200
+        // gives row 2.
         float yInv = Screen.height - touchPos.y;
         yInv += scrollPosition.y;
         yInv -= AppController.getMHeight(155);
         yInv -= AppController.getMHeight(listMargin.y);
+        yInv -= AppController.getMHeight(20);
         rowIndex = (int)(yInv / (AppController.getMHeight(rowSize.y) + AppController.getMHeight(buttonMargin.y)));
         // Caps the result at the last row, so a touch below the final row picks that row.
         rowIndex = Mathf.Min(rowIndex, numRows - 1);

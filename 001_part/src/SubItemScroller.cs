@@ -100,7 +100,7 @@ public class SubItemScroller : MonoBehaviour
                     // The delta is subtracted, as in the drag below, so the glide keeps going the
                     // way the finger moved.
                     scrollPosition.x = scrollPosition.x - frameVelocity * Time.deltaTime;
-                    if (!(t < inertiaDuration)) {
+                    if (!(t < 1)) {
                         scrollVelocity = 0;
                     }
                 }
@@ -200,7 +200,7 @@ public class SubItemScroller : MonoBehaviour
     {
         Rect scrollFrameRect = new Rect(AppController.getMWidth(listMargin.x), AppController.getMHeight(listMargin.y), listSize.x, listSize.y);
         // Content width is numRows times the item pitch, which bounds horizontal scrolling.
-        Rect scrollViewRect = new Rect(0, 0, numRows * (AppController.getMWidth(rowSize.x) + AppController.getMHeight(buttonMargin.x)), AppController.getMHeight(rowSize.y));
+        Rect scrollViewRect = new Rect(0, 0, numRows * (AppController.getMWidth(rowSize.x) + AppController.getMWidth(buttonMargin.x)), AppController.getMHeight(rowSize.y));
         scrollPosition = GUI.BeginScrollView(scrollFrameRect, scrollPosition, scrollViewRect, false, false);
         rBtn = new Rect(AppController.getMWidth(buttonMargin.x), AppController.getMHeight(buttonMargin.y), AppController.getMWidth(rowSize.x), AppController.getMHeight(rowSize.y));
         // The 40x60 lock icon sits centred on the first button. Its offset is half the row size
