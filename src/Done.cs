@@ -26,17 +26,17 @@ public class Done : MonoBehaviour
 	{
 		if (!AppController.isDialogue && Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && this.collider2D == Physics2D.OverlapPoint(touchPos))
 			{
 				if (AppController.isSound)
-					SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 				// The round count is saved at once because flavour unlocks depend on it.
 				AppController.gamePlayed++;
 				PlayerPrefs.SetInt("GamePlayed", AppController.gamePlayed);
 				PlayerPrefs.Save();
-				GoogleAnalytics.GAActivity.Call("generateGAEvent", new object[]{"UX", "GamePlayed", Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)AppController.gamePlayed), null});
+				GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "GamePlayed", AppController.gamePlayed.ToString(), null);
 				// The cached interstitial is shown if ready; otherwise the alternate ad object is
 				// enabled instead.
 				if (Chartboost.CBBinding.hasCachedInterstitial("GameLoopEnd"))

@@ -41,7 +41,7 @@ public class Drinking : MonoBehaviour
 		{
 			if (Input.touchCount == 1)
 			{
-				Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+				Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 				Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 				if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && this.collider2D == Physics2D.OverlapPoint(touchPos))
 				{

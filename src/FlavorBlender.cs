@@ -58,7 +58,7 @@ public class FlavorBlender : MonoBehaviour
 
 		if (Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && AppController.ingrediantsInBlender == 6 && this.collider2D == Physics2D.OverlapPoint(touchPos))
 			{
@@ -80,10 +80,10 @@ public class FlavorBlender : MonoBehaviour
 		blenderFlavorAnim = (Animator)blenderFlavors[AppController.flavorNumber - 1].GetComponent(typeof(Animator));
 		// After five seconds of blending the next button appears, the loop stops and the animation
 		// freezes.
-		yield return new WaitForSeconds((float)5);
+		yield return new WaitForSeconds(5);
 		btnNext.SetActive(true);
 		SoundSource.Stop();
-		blenderFlavorAnim.speed = (float)0;
+		blenderFlavorAnim.speed = 0;
 	}
 
 	public virtual void Main()

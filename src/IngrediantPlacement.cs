@@ -45,14 +45,14 @@ public class IngrediantPlacement : MonoBehaviour
 	{
 		if (Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			// Only the item whose itemNumber equals the current step can be grabbed, enforcing a
 			// fixed order.
 			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && itemNumber == AppController.ingrediantsOnTableComplete && this.collider2D == Physics2D.OverlapPoint(touchPos))
 			{
 				if (AppController.isSound)
-					SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 				// Offset keeps the grab point under the finger instead of snapping the item's
 				// centre to it.
 				offset = new Vector2(transform.position.x - touchPos.x, transform.position.y - touchPos.y);
@@ -69,7 +69,7 @@ public class IngrediantPlacement : MonoBehaviour
 				if (this.gameObject.renderer.bounds.Intersects(tableItem.renderer.bounds))
 				{
 					if (AppController.isSound)
-						SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					insideTableItem = true;
 					Color itemColor = tableItemSpriteRenderer.color;
 					// Colour alpha is 0..1; 255 clamps to fully opaque.

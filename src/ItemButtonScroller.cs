@@ -160,7 +160,7 @@ public class ItemButtonScroller : MonoBehaviour
                                     scrollVelocity = 0;
                                     previousDelta = 0;
                                     direction = 0;
-                                    Debug.Log((object)("Player selected row " + selected));
+                                    Debug.Log("Player selected row " + selected);
                                     int i = 0;
                                     // All sub-items are hidden first so only the tapped row's
                                     // object stays active. subItemsArray needs one entry for each

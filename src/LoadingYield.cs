@@ -24,7 +24,7 @@ public class LoadingYield : MonoBehaviour
 	{
 		// Fixed five-second splash, then loads scene index 1 regardless of input; the delay is
 		// scaled by Time.timeScale.
-		yield return new WaitForSeconds((float)5);
+		yield return new WaitForSeconds(5);
 		Application.LoadLevel(1);
 	}
 

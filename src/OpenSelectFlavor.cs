@@ -30,14 +30,14 @@ public class OpenSelectFlavor : MonoBehaviour
 	{
 		if (Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			// Same step gate as the other items; the arrow hint is hidden when the flavour choice
 			// opens.
 			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && itemNumber == AppController.ingrediantsOnTableComplete && this.collider2D == Physics2D.OverlapPoint(touchPos))
 			{
 				if (AppController.isSound)
-					SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 				Arrow.SetActive(false);
 				flavorItem.SetActive(true);
 				detected = true;

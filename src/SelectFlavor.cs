@@ -80,14 +80,14 @@ public class SelectFlavor : MonoBehaviour
 		// Touches are ignored while a dialogue is open.
 		if (!AppController.isDialogue && Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			// OverlapPoint is restricted to layerToDetect so other colliders at the same point
 			// don't hide this one.
-			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && AppController.flavorTouchEnable && this.collider2D == Physics2D.OverlapPoint(touchPos, (int)layerToDetect))
+			if (Input.GetTouch(0).phase == TouchPhase.Began && !detected && AppController.flavorTouchEnable && this.collider2D == Physics2D.OverlapPoint(touchPos, layerToDetect))
 			{
 				if (AppController.isSound)
-					SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 				if (!isLocked)
 					SelectionSucceed();
 				else

@@ -159,7 +159,7 @@ public class SubItemScroller : MonoBehaviour
                             scrollVelocity = 0;
                             previousDelta = 0;
                             direction = 0;
-                            Debug.Log((object)("Player selected Item Number " + selected));
+                            Debug.Log("Player selected Item Number " + selected);
                             // CheckUnlockState returns true while an item is locked. A purchase
                             // (isPurchased 1) opens every item.
                             if (!this.CheckUnlockState(selected) || AppController.isPurchased == 1) {

@@ -32,13 +32,13 @@ public class TableItemTap : MonoBehaviour
 		// Tapping to pour is allowed only at step 11, after the flavour has been chosen.
 		if (AppController.ingrediantsOnTableComplete == 11 && Input.touchCount == 1)
 		{
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			// The shared ingrediantsOnTableTouch flag lets only one item pour at a time.
 			if (Input.GetTouch(0).phase == TouchPhase.Began && !AppController.ingrediantsOnTableTouch && !detected && this.collider2D == Physics2D.OverlapPoint(touchPos))
 			{
 				if (AppController.isSound)
-					SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+					SoundPoolInit.activity.Call<int>("playSound", 0, false);
 				anim.SetTrigger("Pour");
 				AppController.ingrediantsOnTableTouch = true;
 				detected = true;

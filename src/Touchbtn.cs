@@ -44,7 +44,7 @@ public class Touchbtn : MonoBehaviour
 		{
 			// Only single-finger touches count; a second finger makes the whole tap be ignored
 			// this frame.
-			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint((Vector3)Input.GetTouch(0).position);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPos = new Vector2(touchWorldPos.x, touchWorldPos.y);
 			// detected blocks repeat firing until the touch ends, so one tap triggers exactly one
 			// action.
@@ -57,7 +57,7 @@ public class Touchbtn : MonoBehaviour
 					if (AppController.isSound)
 					{
 						Debug.Log(AppController.isSound);
-						SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					}
 
 					// Both interstitials are cached before the scene change so they can be shown
@@ -77,7 +77,7 @@ public class Touchbtn : MonoBehaviour
 							// The click plays before isSound is cleared, so turning sound off
 							// still gives one click.
 							if (AppController.isSound)
-								SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+								SoundPoolInit.activity.Call<int>("playSound", 0, false);
 							spriteChange.sprite = changeSprite;
 							soundOn = false;
 							AppController.isSound = false;
@@ -86,7 +86,7 @@ public class Touchbtn : MonoBehaviour
 						{
 							// Here isSound is still false, so turning sound back on is silent.
 							if (AppController.isSound)
-								SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+								SoundPoolInit.activity.Call<int>("playSound", 0, false);
 							spriteChange.sprite = defaultSprite;
 							soundOn = true;
 							AppController.isSound = true;
@@ -97,7 +97,7 @@ public class Touchbtn : MonoBehaviour
 						if (musicOn)
 						{
 							if (AppController.isSound)
-								SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+								SoundPoolInit.activity.Call<int>("playSound", 0, false);
 							spriteChange.sprite = changeSprite;
 							musicOn = false;
 							AppController.isMusic = false;
@@ -106,7 +106,7 @@ public class Touchbtn : MonoBehaviour
 						else
 						{
 							if (AppController.isSound)
-								SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
+								SoundPoolInit.activity.Call<int>("playSound", 0, false);
 							spriteChange.sprite = defaultSprite;
 							musicOn = true;
 							AppController.isMusic = true;
@@ -119,8 +119,8 @@ public class Touchbtn : MonoBehaviour
 					if (lvlNumber == 0)
 					{
 						if (AppController.isSound)
-							SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
-						GoogleAnalytics.GAActivity.Call("generateGAEvent", new object[]{"UX", "touch", "MoreGames", null});
+							SoundPoolInit.activity.Call<int>("playSound", 0, false);
+						GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "touch", "MoreGames", null);
 						Application.OpenURL("market://search?q=pub:GARVAVEX");
 					}
 
@@ -129,8 +129,8 @@ public class Touchbtn : MonoBehaviour
 					if (lvlNumber == 1)
 					{
 						if (AppController.isSound)
-							SoundPoolInit.activity.Call<int>("playSound", new object[]{(int)0, (bool)false});
-						GoogleAnalytics.GAActivity.Call("generateGAEvent", new object[]{"UX", "touch", "RateUs", null});
+							SoundPoolInit.activity.Call<int>("playSound", 0, false);
+						GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "touch", "RateUs", null);
 						Application.OpenURL("market://details?id=com.garvavex.icesmoothiesmakertwo");
 					}
 				}

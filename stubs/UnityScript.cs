@@ -1,15 +1,7 @@
-// Stand-in for the UnityScript runtime that ships with the engine (Boo.Lang is not served on NuGet).
+// Stand-in for the UnityScript runtime that ships with the engine.
 namespace UnityScript.Lang
 {
 	public class Array : System.Collections.Generic.List<object>
 	{
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
 	}
 }
