@@ -35,7 +35,7 @@ public class ChartBoostInit : MonoBehaviour
     public virtual void Update()
     {
         if (Input.GetKeyUp(KeyCode.Escape)) {
-            if (Chartboost.CBBinding.onBackPressed()) {}
+            Chartboost.CBBinding.onBackPressed();
         }
     }
 

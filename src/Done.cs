@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Done : MonoBehaviour
@@ -13,10 +12,6 @@ public class Done : MonoBehaviour
 	public GameObject buttons;
 
 	public GameObject admob;
-
-	public Done()
-	{
-	}
 
 	public virtual void Start()
 	{

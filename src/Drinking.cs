@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Drinking : MonoBehaviour
@@ -27,8 +26,7 @@ public class Drinking : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		int i = 0;
-		for (; i < drinkingObjects.Length; i++)
+		for (int i = 0; i < drinkingObjects.Length; i++)
 			drinkingObjectsSprite[i] = (SpriteRenderer)drinkingObjects[i].GetComponent(typeof(SpriteRenderer));
 		SoundSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 		SoundSource.loop = true;
@@ -61,9 +59,9 @@ public class Drinking : MonoBehaviour
 
 				// Fades only while the finger stays down; the fade stops once alpha drops below
 				// zero.
-				if (detected && !(alphaValue < 0))
+				if (detected && alphaValue >= 0)
 					Drink();
-				if (!(alphaValue >= 0))
+				if (alphaValue < 0)
 					SoundSource.Stop();
 			}
 			else
@@ -77,15 +75,14 @@ public class Drinking : MonoBehaviour
 	/// </summary>
 	public virtual void Drink()
 	{
-		int i = 0;
-		for (; i < drinkingObjects.Length; i++)
+		for (int i = 0; i < drinkingObjects.Length; i++)
 		{
 			Color spriteColor = drinkingObjectsSprite[i].color;
 			spriteColor.a = alphaValue;
 			drinkingObjectsSprite[i].color = spriteColor;
 		}
 
-		if (!(alphaValue < 0))
+		if (alphaValue >= 0)
 			alphaValue -= 0.004f;
 	}
 

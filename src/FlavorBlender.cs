@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FlavorBlender : MonoBehaviour
@@ -28,10 +27,6 @@ public class FlavorBlender : MonoBehaviour
 	public AudioClip SoundClip;
 
 	private AudioSource SoundSource;
-
-	public FlavorBlender()
-	{
-	}
 
 	public virtual void Awake()
 	{

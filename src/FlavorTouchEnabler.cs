@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class FlavorTouchEnabler : MonoBehaviour
 {
-
-	public FlavorTouchEnabler()
-	{
-	}
 
 	public virtual void Start()
 	{

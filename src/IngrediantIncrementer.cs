@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class IngrediantIncrementer : MonoBehaviour
 {
-
-	public IngrediantIncrementer()
-	{
-	}
 
 	public virtual void Start()
 	{

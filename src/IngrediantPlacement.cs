@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class IngrediantPlacement : MonoBehaviour
@@ -25,10 +24,6 @@ public class IngrediantPlacement : MonoBehaviour
 	public GameObject sideBarItem;
 
 	public int itemNumber;
-
-	public IngrediantPlacement()
-	{
-	}
 
 	public virtual void Awake()
 	{

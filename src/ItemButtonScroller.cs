@@ -82,8 +82,7 @@ public class ItemButtonScroller : MonoBehaviour
             if (Input.touchCount != 1) {
                 selected = -1;
                 if (scrollVelocity != 0) {
-                    float t = default(float);
-                    t = Time.time;
+                    float t = Time.time;
                     t -= timeTouchPhaseEnded;
                     // t is the fraction of inertiaDuration since release. Mathf.Lerp clamps t to
                     // 0..1, so the speed falls linearly to zero. Example: with 0.75 s, 0.3 s after
@@ -92,7 +91,7 @@ public class ItemButtonScroller : MonoBehaviour
                     float frameVelocity = Mathf.Lerp(scrollVelocity, 0, t);
                     // Speed times frame time keeps the glide the same at any frame rate.
                     scrollPosition.y = scrollPosition.y + frameVelocity * Time.deltaTime;
-                    if (!(t < 1)) {
+                    if (t >= 1) {
                        scrollVelocity = 0;
                     }
                 }
@@ -102,7 +101,7 @@ public class ItemButtonScroller : MonoBehaviour
             bool isInsideList = this.IsTouchInsideList(touch.position);
             // Touch-down inside the list takes the row under the finger as a tap candidate and
             // stops any coasting.
-            if (touch.phase == TouchPhase.Began && isInsideList != false) {
+            if (touch.phase == TouchPhase.Began && isInsideList) {
                 selected = this.TouchToRowIndex(touch.position);
                 previousDelta = 0;
                 scrollVelocity = 0;
@@ -115,10 +114,10 @@ public class ItemButtonScroller : MonoBehaviour
                     previousDelta = 0;
                 }
                 else {
-                    if (touch.phase == TouchPhase.Moved  && isInsideList != false) {
+                    if (touch.phase == TouchPhase.Moved && isInsideList) {
                         // Moves of 5 pixels or less per frame neither scroll nor cancel the tap.
                         // Larger moves turn the gesture into a drag.
-                        if (touch.deltaPosition.y > 5 || !(touch.deltaPosition.y >= -5)) {
+                        if (touch.deltaPosition.y > 5 || touch.deltaPosition.y < -5) {
                             selected = -1;
                             previousDelta = touch.deltaPosition.y;
                             scrollPosition.y = scrollPosition.y + touch.deltaPosition.y;
@@ -129,26 +128,26 @@ public class ItemButtonScroller : MonoBehaviour
                         if (touch.deltaPosition.y == 0) {
                            direction = 0;
                         }
-                        if (!(touch.deltaPosition.y >= 20)) {
-                            if (!(touch.deltaPosition.y <= 0)) {
+                        if (touch.deltaPosition.y < 20) {
+                            if (touch.deltaPosition.y > 0) {
                                direction = 1;
                             }
                         }
-                        if (!(touch.deltaPosition.y <= 20)) {
+                        if (touch.deltaPosition.y > 20) {
                             direction = 2;
                         }
-                        if (!(touch.deltaPosition.y <= 70)) {
+                        if (touch.deltaPosition.y > 70) {
                             direction = 3;
                         }
-                        if (!(touch.deltaPosition.y >= 0)) {
-                            if (!(touch.deltaPosition.y <= -20)) {
+                        if (touch.deltaPosition.y < 0) {
+                            if (touch.deltaPosition.y > -20) {
                                 direction = -1;
                             }
                         }
-                        if (!(touch.deltaPosition.y > -20)) {
+                        if (touch.deltaPosition.y <= -20) {
                            direction = -2;
                         }
-                        if (!(touch.deltaPosition.y >= -70)) {
+                        if (touch.deltaPosition.y < -70) {
                             direction = -3;
                         }
                     }
@@ -161,11 +160,10 @@ public class ItemButtonScroller : MonoBehaviour
                                     previousDelta = 0;
                                     direction = 0;
                                     Debug.Log("Player selected row " + selected);
-                                    int i = 0;
                                     // All sub-items are hidden first so only the tapped row's
                                     // object stays active. subItemsArray needs one entry for each
                                     // row.
-                                    for (i = 0; i < subItemsArray.Length; i++) {
+                                    for (int i = 0; i < subItemsArray.Length; i++) {
                                         subItemsArray[i].SetActive(false);
                                     }
                                     subItemsArray[selected].SetActive(true);
@@ -208,14 +206,12 @@ public class ItemButtonScroller : MonoBehaviour
         Rect scrollViewRect = new Rect(0, 0, AppController.getMWidth(rowSize.x), numRows * (AppController.getMHeight(rowSize.y) + AppController.getMHeight(buttonMargin.y)));
         scrollPosition = GUI.BeginScrollView(scrollFrameRect, scrollPosition, scrollViewRect, false, false);
         rBtn = new Rect(AppController.getMWidth(20), AppController.getMHeight(20), AppController.getMWidth(rowSize.x), AppController.getMHeight(rowSize.y));
-        int i;
-        for (i = 0; i < numRows; i++) {
+        for (int i = 0; i < numRows; i++) {
             // Only rows overlapping the visible band are drawn. Selection comes from Update, not
             // from these buttons.
-            if (!(rBtn.yMax < scrollPosition.y) && !(rBtn.yMin > scrollPosition.y + scrollFrameRect.height)) {
-                bool btn = false;
+            if (rBtn.yMax >= scrollPosition.y && rBtn.yMin <= scrollPosition.y + scrollFrameRect.height) {
                 // optionsSkin.customStyles needs at least numRows styles, one per row.
-                btn = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
+                bool btn = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
                 if (btn && Application.platform != RuntimePlatform.Android) {
                 }
             }
@@ -226,9 +222,6 @@ public class ItemButtonScroller : MonoBehaviour
 
     public virtual int TouchToRowIndex(Vector2 touchPos)
     {
-        int rowIndex = -1;
-        Vector2 innerWindowSize = new Vector2(windowRect.width - 2 * AppController.getMWidth(listMargin.x), windowRect.height - 2 * AppController.getMHeight(listMargin.y));
-        Rect scrollFrameRect = new Rect(AppController.getMWidth(listMargin.x), AppController.getMHeight(listMargin.y), innerWindowSize.x, innerWindowSize.y);
         // Touch y counts from the bottom and GUI y from the top, so y is flipped. Then the scroll
         // offset is added, the window top, list margin and the rows' 20-unit top offset are
         // removed, and the result is divided by the row pitch. Example: yInv 450 with pitch 200
@@ -238,7 +231,7 @@ public class ItemButtonScroller : MonoBehaviour
         yInv -= AppController.getMHeight(155);
         yInv -= AppController.getMHeight(listMargin.y);
         yInv -= AppController.getMHeight(20);
-        rowIndex = (int)(yInv / (AppController.getMHeight(rowSize.y) + AppController.getMHeight(buttonMargin.y)));
+        int rowIndex = (int)(yInv / (AppController.getMHeight(rowSize.y) + AppController.getMHeight(buttonMargin.y)));
         // Caps the result at the last row, so a touch below the final row picks that row.
         rowIndex = Mathf.Min(rowIndex, numRows - 1);
         return rowIndex;

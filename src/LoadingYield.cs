@@ -1,15 +1,10 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class LoadingYield : MonoBehaviour
 {
-
-	public LoadingYield()
-	{
-	}
 
 	public virtual void Start()
 	{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class OpenItems : MonoBehaviour
@@ -11,10 +10,6 @@ public class OpenItems : MonoBehaviour
 	private Animator openAnim;
 
 	public int itemNumber;
-
-	public OpenItems()
-	{
-	}
 
 	public virtual void Awake()
 	{

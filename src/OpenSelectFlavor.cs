@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class OpenSelectFlavor : MonoBehaviour
@@ -13,10 +12,6 @@ public class OpenSelectFlavor : MonoBehaviour
 	public GameObject Arrow;
 
 	public int itemNumber;
-
-	public OpenSelectFlavor()
-	{
-	}
 
 	public virtual void Awake()
 	{

@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ResetIngrediants : MonoBehaviour
 {
-
-	public ResetIngrediants()
-	{
-	}
 
 	public virtual void Start()
 	{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class SideBarOut : MonoBehaviour
@@ -13,10 +12,6 @@ public class SideBarOut : MonoBehaviour
 	private Animator anim;
 
 	private bool done;
-
-	public SideBarOut()
-	{
-	}
 
 	public virtual void Awake()
 	{

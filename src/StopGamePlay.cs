@@ -1,14 +1,9 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class StopGamePlay : MonoBehaviour
 {
-    public StopGamePlay()
-    {
-    }
-
     public virtual void Awake()
     {
         GameObject gameObject = GameObject.Find("GamePlayM");

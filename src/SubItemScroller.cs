@@ -90,8 +90,7 @@ public class SubItemScroller : MonoBehaviour
             if (Input.touchCount != 1) {
                 selected = -1;
                 if (scrollVelocity != 0) {
-                    float t = default(float);
-                    t = Time.time;
+                    float t = Time.time;
                     t -= timeTouchPhaseEnded;
                     // Same linear decay as the vertical list. t reaches 1 after inertiaDuration
                     // seconds.
@@ -100,7 +99,7 @@ public class SubItemScroller : MonoBehaviour
                     // The delta is subtracted, as in the drag below, so the glide keeps going the
                     // way the finger moved.
                     scrollPosition.x = scrollPosition.x - frameVelocity * Time.deltaTime;
-                    if (!(t < 1)) {
+                    if (t >= 1) {
                         scrollVelocity = 0;
                     }
                 }
@@ -108,7 +107,7 @@ public class SubItemScroller : MonoBehaviour
             }
             Touch touch = Input.touches[0];
             bool isInsideList = this.IsTouchInsideList(touch.position);
-            if (touch.phase == TouchPhase.Began && isInsideList != false) {
+            if (touch.phase == TouchPhase.Began && isInsideList) {
                 selected = this.TouchToRowIndex(touch.position);
                 previousDelta = 0;
                 scrollVelocity = 0;
@@ -117,9 +116,9 @@ public class SubItemScroller : MonoBehaviour
                 selected = -1;
                 previousDelta = 0;
             }
-            else if (touch.phase == TouchPhase.Moved  && isInsideList != false) {
+            else if (touch.phase == TouchPhase.Moved && isInsideList) {
                 // Moves of 5 pixels or less neither scroll nor cancel the tap.
-                if (touch.deltaPosition.x > 5 || !(touch.deltaPosition.x >= -5)) {
+                if (touch.deltaPosition.x > 5 || touch.deltaPosition.x < -5) {
                     selected = -1;
                     previousDelta = touch.deltaPosition.x;
                     scrollPosition.x = scrollPosition.x - touch.deltaPosition.x;
@@ -129,26 +128,26 @@ public class SubItemScroller : MonoBehaviour
                 if (touch.deltaPosition.x == 0) {
                    direction = 0;
                 }
-                if (!(touch.deltaPosition.x >= 20)) {
-                    if (!(touch.deltaPosition.x <= 0)) {
+                if (touch.deltaPosition.x < 20) {
+                    if (touch.deltaPosition.x > 0) {
                         direction = 1;
                     }
                 }
-                if (!(touch.deltaPosition.x <= 20)) {
+                if (touch.deltaPosition.x > 20) {
                    direction = 2;
                 }
-                if (!(touch.deltaPosition.x <= 70)) {
+                if (touch.deltaPosition.x > 70) {
                     direction = 3;
                 }
-                if (!(touch.deltaPosition.x >= 0)) {
-                    if (!(touch.deltaPosition.x <= -20)) {
+                if (touch.deltaPosition.x < 0) {
+                    if (touch.deltaPosition.x > -20) {
                         direction = -1;
                     }
                 }
-                if (!(touch.deltaPosition.x > -20)) {
+                if (touch.deltaPosition.x <= -20) {
                     direction = -2;
                 }
-                if (!(touch.deltaPosition.x >= -70)) {
+                if (touch.deltaPosition.x < -70) {
                    direction = -3;
                 }
             }
@@ -206,11 +205,9 @@ public class SubItemScroller : MonoBehaviour
         // The 40x60 lock icon sits centred on the first button. Its offset is half the row size
         // minus half its own size, plus the same buttonMargin.x as the button.
         lockRect = new Rect(AppController.getMWidth(rowSize.x / 2 - 20 + buttonMargin.x), AppController.getMHeight(rowSize.y / 2 - 30), AppController.getMWidth(40), AppController.getMHeight(60));
-        int i;
-        for (i = 0; i < numRows; i++) {
-            if (!(rBtn.xMax < scrollPosition.x) && !(rBtn.xMin > scrollPosition.x + scrollFrameRect.width)) {
-                bool btn = false;
-                btn = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
+        for (int i = 0; i < numRows; i++) {
+            if (rBtn.xMax >= scrollPosition.x && rBtn.xMin <= scrollPosition.x + scrollFrameRect.width) {
+                bool btn = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
                 // The lock is drawn only while unpurchased and still locked. It uses
                 // customStyles[numRows], so the skin needs numRows + 1 styles.
                 if (AppController.isPurchased == 0 && this.CheckUnlockState(i)) {
@@ -228,16 +225,13 @@ public class SubItemScroller : MonoBehaviour
 
     public virtual int TouchToRowIndex(Vector2 touchPos)
     {
-        int rowIndex = -1;
-        Vector2 innerWindowSize = new Vector2(windowRect.width - 2 * AppController.getMWidth(listMargin.x), windowRect.height - 2 * AppController.getMHeight(listMargin.y));
-        Rect scrollFrameRect = new Rect(AppController.getMWidth(listMargin.x), AppController.getMHeight(listMargin.y), innerWindowSize.x, innerWindowSize.y);
         // Touch x and GUI x both start at the left, so no flip is needed. Add the scroll, remove
         // the margins, then divide by the pitch.
         float xInv = touchPos.x;
         xInv += scrollPosition.x;
         xInv -= AppController.getMWidth(windowMargin.x);
         xInv -= AppController.getMWidth(listMargin.x);
-        rowIndex = (int)(xInv / (AppController.getMWidth(rowSize.x) + AppController.getMWidth(buttonMargin.x)));
+        int rowIndex = (int)(xInv / (AppController.getMWidth(rowSize.x) + AppController.getMWidth(buttonMargin.x)));
         // Caps the result at the last item.
         rowIndex = Mathf.Min(rowIndex, numRows - 1);
         return rowIndex;

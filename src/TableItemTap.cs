@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class TableItemTap : MonoBehaviour
@@ -13,10 +12,6 @@ public class TableItemTap : MonoBehaviour
 	public GameObject blenderItem;
 
 	public AudioClip objectSound;
-
-	public TableItemTap()
-	{
-	}
 
 	public virtual void Awake()
 	{

@@ -30,7 +30,7 @@ public class btnMainMenu : MonoBehaviour
             }
             // Every phase except Ended or Canceled returns here. Lifting the finger re-arms the
             // button.
-            if (Input.GetTouch(0).phase != TouchPhase.Ended) if (Input.GetTouch(0).phase != TouchPhase.Canceled) {
+            if (Input.GetTouch(0).phase != TouchPhase.Ended && Input.GetTouch(0).phase != TouchPhase.Canceled) {
                return;
             }
             if (detected) {

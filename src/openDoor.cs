@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class openDoor : MonoBehaviour
@@ -9,10 +8,6 @@ public class openDoor : MonoBehaviour
 	private bool detected;
 
 	private Animator openAnim;
-
-	public openDoor()
-	{
-	}
 
 	public virtual void Awake()
 	{
