@@ -56,8 +56,8 @@ public class AppController : MonoBehaviour {
 
 	public static float getMHeight(float pHeight)
 	{
-		float loHeigth=pHeight*100/720;
-		return ((loHeigth/100)*Screen.height);
+		float loHeight=pHeight*100/720;
+		return ((loHeight/100)*Screen.height);
 	}
 
 	public static float getRWidth(float pWidth)

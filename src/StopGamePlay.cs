@@ -6,13 +6,13 @@ public class StopGamePlay : MonoBehaviour
 {
     public virtual void Awake()
     {
-        GameObject gameObject = GameObject.Find("GamePlayM");
+        GameObject gamePlayMusic = GameObject.Find("GamePlayM");
         // False both when no such object exists and when it was already destroyed.
-        if (gameObject)
+        if (gamePlayMusic)
         {
             // Reset the flag so gameplay music can start again later.
             GamePlaySound.AudioBegin = false;
-            UnityEngine.Object.Destroy(gameObject);
+            Destroy(gamePlayMusic);
         }
     }
 

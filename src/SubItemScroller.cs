@@ -159,9 +159,8 @@ public class SubItemScroller : MonoBehaviour
                             previousDelta = 0;
                             direction = 0;
                             Debug.Log("Player selected Item Number " + selected);
-                            // CheckUnlockState returns true while an item is locked. A purchase
-                            // (isPurchased 1) opens every item.
-                            if (!this.CheckUnlockState(selected) || AppController.isPurchased == 1) {
+                            // A purchase (isPurchased 1) opens locked items too.
+                            if (!this.IsLocked(selected) || AppController.isPurchased == 1) {
                                 this.OnSelectionSucceed(selected);
                             }
                             else {
@@ -210,7 +209,7 @@ public class SubItemScroller : MonoBehaviour
                 bool btn = GUI.Button(rBtn, string.Empty, optionsSkin.customStyles[i]);
                 // The lock is drawn only while unpurchased and still locked. It uses
                 // customStyles[numRows], so the skin needs numRows + 1 styles.
-                if (AppController.isPurchased == 0 && this.CheckUnlockState(i)) {
+                if (AppController.isPurchased == 0 && this.IsLocked(i)) {
                     btn = GUI.Button(lockRect, string.Empty, optionsSkin.customStyles[numRows]);
                 }
                 if (btn && Application.platform != RuntimePlatform.Android) {
@@ -227,11 +226,11 @@ public class SubItemScroller : MonoBehaviour
     {
         // Touch x and GUI x both start at the left, so no flip is needed. Add the scroll, remove
         // the margins, then divide by the pitch.
-        float xInv = touchPos.x;
-        xInv += scrollPosition.x;
-        xInv -= AppController.getMWidth(windowMargin.x);
-        xInv -= AppController.getMWidth(listMargin.x);
-        int rowIndex = (int)(xInv / (AppController.getMWidth(rowSize.x) + AppController.getMWidth(buttonMargin.x)));
+        float touchX = touchPos.x;
+        touchX += scrollPosition.x;
+        touchX -= AppController.getMWidth(windowMargin.x);
+        touchX -= AppController.getMWidth(listMargin.x);
+        int rowIndex = (int)(touchX / (AppController.getMWidth(rowSize.x) + AppController.getMWidth(buttonMargin.x)));
         // Caps the result at the last item.
         rowIndex = Mathf.Min(rowIndex, numRows - 1);
         return rowIndex;
@@ -248,7 +247,7 @@ public class SubItemScroller : MonoBehaviour
     /// unlockedArray holds, per item, the gamePlayed count at which it opens. Example: value 5 with
     /// gamePlayed 3 is locked; once gamePlayed reaches 5 it is open.
     /// </summary>
-    public virtual bool CheckUnlockState(int rowNo)
+    public virtual bool IsLocked(int rowNo)
     {
         int unlockNo = unlockedArray[rowNo];
         return unlockNo > AppController.gamePlayed;

@@ -4,11 +4,11 @@ using System;
 [Serializable]
 public class SubItemSpriteChange : MonoBehaviour
 {
-    private SpriteRenderer buttonSprite;
+    private SpriteRenderer spriteRend;
 
     public virtual void Awake()
     {
-        buttonSprite = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
+        spriteRend = (SpriteRenderer) GetComponent(typeof(SpriteRenderer));
     }
 
     public virtual void Start()
@@ -23,7 +23,7 @@ public class SubItemSpriteChange : MonoBehaviour
     {
         // Resources.Load returns null when nothing is at spritePath, which leaves the renderer
         // without a sprite.
-        buttonSprite.sprite = (Sprite)Resources.Load(spritePath, typeof(Sprite));
+        spriteRend.sprite = (Sprite)Resources.Load(spritePath, typeof(Sprite));
     }
 
     public virtual void Update()

@@ -13,7 +13,7 @@ public class Touchbtn : MonoBehaviour
 
 	public Sprite changeSprite;
 
-	private SpriteRenderer spriteChange;
+	private SpriteRenderer spriteRend;
 
 	private Sprite defaultSprite;
 
@@ -29,12 +29,12 @@ public class Touchbtn : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		spriteChange = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+		spriteRend = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
 	}
 
 	public virtual void Start()
 	{
-		defaultSprite = spriteChange.sprite;
+		defaultSprite = spriteRend.sprite;
 	}
 
 	public virtual void Update()
@@ -77,7 +77,7 @@ public class Touchbtn : MonoBehaviour
 							// still gives one click.
 							if (AppController.isSound)
 								SoundPoolInit.activity.Call<int>("playSound", 0, false);
-							spriteChange.sprite = changeSprite;
+							spriteRend.sprite = changeSprite;
 							soundOn = false;
 							AppController.isSound = false;
 						}
@@ -86,7 +86,7 @@ public class Touchbtn : MonoBehaviour
 							// Here isSound is still false, so turning sound back on is silent.
 							if (AppController.isSound)
 								SoundPoolInit.activity.Call<int>("playSound", 0, false);
-							spriteChange.sprite = defaultSprite;
+							spriteRend.sprite = defaultSprite;
 							soundOn = true;
 							AppController.isSound = true;
 						}
@@ -97,7 +97,7 @@ public class Touchbtn : MonoBehaviour
 						{
 							if (AppController.isSound)
 								SoundPoolInit.activity.Call<int>("playSound", 0, false);
-							spriteChange.sprite = changeSprite;
+							spriteRend.sprite = changeSprite;
 							musicOn = false;
 							AppController.isMusic = false;
 							MainMenuSound.StopSound();
@@ -106,7 +106,7 @@ public class Touchbtn : MonoBehaviour
 						{
 							if (AppController.isSound)
 								SoundPoolInit.activity.Call<int>("playSound", 0, false);
-							spriteChange.sprite = defaultSprite;
+							spriteRend.sprite = defaultSprite;
 							musicOn = true;
 							AppController.isMusic = true;
 							MainMenuSound.PlaySound();
