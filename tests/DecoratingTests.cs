@@ -2,7 +2,7 @@ using Chartboost;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 to 16: decorating, finishing a round, drinking, the unlock purchase. Category rows stand
+// Decorating, finishing a round, drinking, the unlock purchase. Category rows stand
 // at (1140, 470) and (1140, 270); strip item i at (95 + 160i, 630); items 0 and 1 open from round 1,
 // 2 and 3 from round 2, 7 from round 5. Done is at (800, 250), Drink at (640, 60), the drink at
 // (400, 300); the dialogue's Buy at (590, 80) and Close at (910, 80).

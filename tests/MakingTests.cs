@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 10 to 12: ingredients, flavour, pouring and blending. Ingredient k's lid sits at (60, y) and
+// Ingredients, flavour, pouring and blending. Ingredient k's lid sits at (60, y) and
 // the ingredient at (180, y), y = 640 - 130k; its table place is at (460 + 110k, 250).
 public class MakingTests : Game
 {

@@ -2,7 +2,7 @@ using Chartboost;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 to 9: the menu, sound and music, store links, gameplay music, the back key, ads, analytics.
+// The menu, sound and music, store links, gameplay music, the back key, ads, analytics.
 public class MenuTests : Game
 {
 	[Fact]

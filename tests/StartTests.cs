@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1, 2 and 17: the splash, progress on start, screen scaling.
+// The splash, progress on start, screen scaling.
 public class StartTests : Game
 {
 	[Fact]
